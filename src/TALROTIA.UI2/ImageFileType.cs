@@ -1,0 +1,10 @@
+namespace Producer
+{
+    public enum ImageFileType
+    {
+        JpegImage,
+        BmpImage,
+        PcxImage,
+        TgaImage
+    }
+}

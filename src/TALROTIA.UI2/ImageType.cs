@@ -1,0 +1,9 @@
+namespace Producer
+{
+    public enum ImageType
+    {
+        NormalPicture,
+        StereoPicture,
+        AutoStereoPicture
+    }
+}

@@ -1,0 +1,10 @@
+namespace Producer
+{
+    public enum ProjectType
+    {
+        Snapshot,   
+        Video,      
+        Frames,     
+        Executable    
+    }
+}

@@ -1,0 +1,8 @@
+namespace Producer
+{
+    public enum VideoMode
+    {
+        StandardVideo,
+        TilingVideo
+    }
+}

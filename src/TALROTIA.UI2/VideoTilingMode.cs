@@ -1,0 +1,9 @@
+namespace Producer
+{
+    public enum VideoTilingMode
+    {
+        SingleTiling,
+        MatrixTiling,
+        AutoTiling
+    }
+}

@@ -1,0 +1,121 @@
+using System;
+using System.Xml.Serialization;
+using System.Collections;
+using System.Drawing;
+using System.Windows.Forms;
+using System.ComponentModel.Design;
+using System.Resources;
+using Localization;
+
+namespace Producer
+{
+	/// <summary>
+	/// Summary description for TextSetting.
+	/// </summary>
+	public class TextSetting
+	{
+		public ArrayList       lines;
+		public int             color;
+		public int             fontSize;
+		public TextPosition    textPosition;
+		public TextVisualizationType visualizationType;
+		public int			   delaySeconds;
+		public int             durationSeconds; //how long will be shown on the screen the given text record
+		public int             opacity = 31; //from 0 to 31
+
+		public TextSetting(TextSetting txt)
+		{
+			CopyLines(txt.lines);
+			color = txt.color;
+			fontSize = txt.fontSize;
+			textPosition = txt.textPosition;
+			visualizationType = txt.visualizationType;
+			delaySeconds = txt.delaySeconds;
+			durationSeconds = txt.durationSeconds;
+			opacity = txt.opacity;		
+		}
+		public TextSetting()
+		{
+			lines = new ArrayList();
+			color = 255*65536+255*256+255; //White
+			fontSize = 8;
+			textPosition = TextPosition.LeftTop;
+			visualizationType = TextVisualizationType.AlwaysVisible;
+			delaySeconds = 0;
+			durationSeconds = 0;
+			opacity = 31;
+		}
+
+		public void CopyLines(string[] _lines)
+		{
+			lines = new ArrayList();
+			int _cnt = _lines.Length;
+			for(int i=0;i<_cnt;++i)
+			{
+				lines.Add(String.Copy(_lines[i]));
+			}
+		}		
+		public void CopyLines(ArrayList _lines)
+		{
+			lines = new ArrayList();
+			int _cnt = _lines.Count;
+			for(int i=0;i<_cnt;++i)
+			{
+				lines.Add(String.Copy((_lines[i] as string)));
+			}
+		}
+		unsafe public void GetTextSize(int *width, int *height)
+		{
+			Bitmap _bitmap = new Bitmap(8, 8, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
+			System.Drawing.Graphics _graph = System.Drawing.Graphics.FromImage(_bitmap as Image);
+			
+			System.Drawing.Font _font = new System.Drawing.Font("Arial Unicode ML",(float)fontSize,System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel);
+			int _resWidth = 0;
+			int _cnt = lines.Count;
+			for(int i=0;i<_cnt;++i)
+			{
+				string _currentString = (lines[i] as string);
+				int _currentLength = _currentString.Length;
+				int _resWidthForString = 0;
+				bool _isBetweenBrackets = false;
+				for(int j=0;j<_currentLength;++j)
+				{
+					string _currentChar = _currentString.Substring(j,1);
+					if(_currentChar.StartsWith("["))
+					{
+						_isBetweenBrackets = true;
+					}
+					else if(_currentChar.StartsWith("]"))
+					{
+						_isBetweenBrackets = false;
+					}
+					else if (_isBetweenBrackets == false)
+					{
+						SizeF _size = _graph.MeasureString(_currentChar, _font);
+						_resWidthForString = (int)(_size.Width + _resWidthForString); 
+					}
+				}
+				if(_resWidthForString > _resWidth)
+					_resWidth = _resWidthForString;
+			}
+			
+			*width = _resWidth;
+			*height = _font.Height*_cnt+fontSize/2;
+		}
+
+		public void CopyToRichTextBox(RichTextBox richTextBox)
+		{
+			richTextBox.Text = "";
+			int _cnt = lines.Count;
+			for(int i=0;i<_cnt;++i)
+			{
+				if(i!=_cnt-1)
+				{
+					richTextBox.AppendText((lines[i] as string)+"\n");
+				}
+				else
+					richTextBox.AppendText(lines[i] as string);
+			}
+		}
+	}
+}
