@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using VSDSupport;
-using VSDComponents;
 using Infragistics.Win.Misc;
 
 namespace Producer

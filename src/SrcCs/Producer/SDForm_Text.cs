@@ -32,6 +32,18 @@ namespace Producer
 
 		}
 
+		/// <summary>
+		/// Paints the text as it will look over the show, at its text position
+		/// </summary>
+		private void PreviewForm_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
+		{
+			Bitmap bitmap = textSetting.DrawToBitmap();
+			int column = (int)textSetting.textPosition % 3;
+			int row = (int)textSetting.textPosition / 3;
+			e.Graphics.Clear(Color.Black);
+			e.Graphics.DrawImage(bitmap, column*(ClientSize.Width - bitmap.Width)/2, row*(ClientSize.Height - bitmap.Height)/2, bitmap.Width, bitmap.Height);
+		}
+
 		private void preview_userControl_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
 		{
 		

@@ -103,6 +103,49 @@ namespace Producer
 			*height = _font.Height*_cnt+fontSize/2;
 		}
 
+		/// <summary>
+		/// Draws the lines on a transparent bitmap of the size GetTextSize measures, in color and at opacity;
+		/// a [RRGGBB] code in a line is not drawn and switches the color from there on
+		/// </summary>
+		/// <returns>the bitmap of the text</returns>
+		unsafe public Bitmap DrawToBitmap()
+		{
+			int _width, _height;
+			GetTextSize(&_width, &_height);
+			Bitmap _bitmap = new Bitmap(Math.Max(_width, 1), Math.Max(_height, 1), System.Drawing.Imaging.PixelFormat.Format32bppArgb);
+			System.Drawing.Graphics _graph = System.Drawing.Graphics.FromImage(_bitmap as Image);
+			System.Drawing.Font _font = new System.Drawing.Font("Arial Unicode ML",(float)fontSize,System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel);
+			int _alpha = opacity*255/31;
+			int _color = color;
+			for(int i=0;i<lines.Count;++i)
+			{
+				string _currentString = (lines[i] as string);
+				int _x = 0;
+				for(int j=0;j<_currentString.Length;++j)
+				{
+					string _currentChar = _currentString.Substring(j,1);
+					if(_currentChar.StartsWith("["))
+					{
+						int _end = _currentString.IndexOf(']', j);
+						if(_end < 0)
+							break;
+						int _code;
+						if(Int32.TryParse(_currentString.Substring(j+1, _end-j-1), System.Globalization.NumberStyles.HexNumber, null, out _code))
+							_color = _code;
+						j = _end;
+						continue;
+					}
+					if(_currentChar.StartsWith("]"))
+						continue;
+					SolidBrush _brush = new SolidBrush(Color.FromArgb(_alpha, (_color>>16)&0xff, (_color>>8)&0xff, _color&0xff));
+					_graph.DrawString(_currentChar, _font, _brush, _x, _font.Height*i);
+					_x = (int)(_graph.MeasureString(_currentChar, _font).Width + _x);
+				}
+			}
+			_graph.Dispose();
+			return _bitmap;
+		}
+
 		public void CopyToRichTextBox(RichTextBox richTextBox)
 		{
 			richTextBox.Text = "";

@@ -22,7 +22,7 @@ namespace Producer
 
 			switch(txt.visualizationType)
 			{
-				case TextVisualizationType.NotVisible:
+				case TextVisualizationType.NoVisible:
 					//do nothing
 					break;
 
@@ -53,7 +53,7 @@ namespace Producer
 						_bitmap = txt.DrawToBitmap();
 						txt.opacity = _oldOpacity;                    
 					}
-					else if((_currentTime >= _delay + 1000) && (_currentTime < (_delay + txt.durationSeconds + 1)* 1000))
+					else if((_currentTime >= _delay + 1000) && (_currentTime < (txt.delaySeconds + txt.durationSeconds + 1)* 1000))
 					{
 						_bitmap = txt.DrawToBitmap();
 					}
@@ -61,7 +61,7 @@ namespace Producer
 					{
 						int _oldOpacity = txt.opacity;
 
-						txt.opacity = ((_currentTime - (txt.durationSeconds + _delay) * 1000 - 1000) * _oldOpacity / 1000);
+						txt.opacity = ((_currentTime - (txt.durationSeconds + txt.delaySeconds) * 1000 - 1000) * _oldOpacity / 1000);
 
 						if(txt.opacity < 0)
 							txt.opacity = 0;

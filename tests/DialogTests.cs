@@ -1,0 +1,106 @@
+using System;
+using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
+using Producer;
+using Xunit;
+
+namespace Producer.Tests
+{
+	public class DialogTests
+	{
+		static Control Find(Form form, string name)
+		{
+			return form.Controls.Find(name, true)[0];
+		}
+
+		static TextSetting Text(string line)
+		{
+			TextSetting textSetting = new TextSetting();
+			textSetting.lines.Add(line);
+			return textSetting;
+		}
+
+		[Fact]
+		public void TextSettingApplyWritesTheFieldsBack()
+		{
+			TextSettingForm form = new TextSettingForm();
+			form.textSetting = Text("Night");
+			form.textSetting.color = 0x00FF80;
+			form.Shown += delegate
+			{
+				RichTextBox text = (RichTextBox)Find(form, "richTextBox1");
+				text.SelectionStart = text.Text.Length;
+				((Button)Find(form, "set_ultraButton")).PerformClick();
+				text.AppendText("\nShow");
+				Find(form, "fontSize_ultraTextEditor").Text = "30";
+				Find(form, "delaySeconds_ultraTextEditor").Text = "2";
+				Find(form, "durationSeconds_ultraTextEditor").Text = "5";
+				((TrackBar)Find(form, "opacityFactor_trackBar")).Value = 20;
+				((ComboBox)Find(form, "textPosition_comboBox")).SelectedIndex = (int)TextPosition.Bottom;
+				((ComboBox)Find(form, "visualizationType_comboBox")).SelectedIndex = (int)TextVisualizationType.ShowAtIntervals;
+				((Button)Find(form, "apply_ultraButton")).PerformClick();
+			};
+			Assert.Equal(DialogResult.OK, form.ShowDialog());
+			TextSetting t = form.textSetting;
+			Assert.Equal(new object[] {"Night[00FF80]", "Show"}, t.lines.ToArray());
+			Assert.Equal(new object[] {30, 2, 5, 20, TextPosition.Bottom, TextVisualizationType.ShowAtIntervals},
+				new object[] {t.fontSize, t.delaySeconds, t.durationSeconds, t.opacity, t.textPosition, t.visualizationType});
+		}
+
+		[Fact]
+		public void IntroApplyCopiesTheEditedLinesBack()
+		{
+			IntroSettingsForm form = new IntroSettingsForm();
+			form.authorTextSetting = Text("Author");
+			form.showTitleTextSetting = Text("Title");
+			form.dateTextSetting = Text("Date");
+			form.descriptionTextSetting = Text("Description");
+			form.Shown += delegate
+			{
+				Assert.Equal("Title", Find(form, "showTitle_richTextBox").Text);
+				Find(form, "showTitle_richTextBox").Text = "Summer\nNight";
+				((Button)Find(form, "close_ultraButton")).PerformClick();
+			};
+			Assert.Equal(DialogResult.OK, form.ShowDialog());
+			Assert.Equal(new object[] {"Summer", "Night"}, form.showTitleTextSetting.lines.ToArray());
+			Assert.Equal(new object[] {"Author"}, form.authorTextSetting.lines.ToArray());
+		}
+
+		[Fact]
+		public void PreviewPaintsTheTextAtItsPosition()
+		{
+			PreviewForm form = new PreviewForm();
+			form.textSetting = Text("Preview");
+			form.textSetting.fontSize = 20;
+			form.textSetting.textPosition = TextPosition.RightBottom;
+			Bitmap screen = new Bitmap(form.ClientSize.Width, form.ClientSize.Height);
+			Graphics graphics = Graphics.FromImage(screen);
+			MethodInfo paint = typeof(PreviewForm).GetMethod("PreviewForm_Paint", BindingFlags.NonPublic | BindingFlags.Instance);
+			paint.Invoke(form, new object[] {form, new PaintEventArgs(graphics, form.ClientRectangle)});
+			graphics.Dispose();
+
+			Rectangle text = Rectangle.Empty;
+			for(int x = 0; x < screen.Width; ++x)
+				for(int y = 0; y < screen.Height; ++y)
+					if(screen.GetPixel(x, y).R > 128)
+						text = text.IsEmpty ? new Rectangle(x, y, 1, 1) : Rectangle.Union(text, new Rectangle(x, y, 1, 1));
+			Assert.Equal(Color.Black.ToArgb(), screen.GetPixel(0, 0).ToArgb());
+			Assert.InRange(text.Left, screen.Width / 2, screen.Width);
+			Assert.InRange(text.Top, screen.Height * 3 / 4, screen.Height);
+		}
+
+		[Fact]
+		public void NewPreferenceCreateGivesTheName()
+		{
+			NewPreferenceForm form = new NewPreferenceForm();
+			form.Shown += delegate
+			{
+				form.preferenceName_ultraTextEditor.Text = "Night show";
+				((Button)Find(form, "create_ultraButton")).PerformClick();
+			};
+			Assert.Equal(DialogResult.OK, form.ShowDialog());
+			Assert.Equal("Night show", form.preferenceName_ultraTextEditor.Text);
+		}
+	}
+}
