@@ -9,11 +9,6 @@ namespace Producer.Tests
 {
 	public class DialogTests
 	{
-		static Control Find(Form form, string name)
-		{
-			return form.Controls.Find(name, true)[0];
-		}
-
 		static TextSetting Text(string line)
 		{
 			TextSetting textSetting = new TextSetting();
@@ -29,17 +24,17 @@ namespace Producer.Tests
 			form.textSetting.color = 0x00FF80;
 			form.Shown += delegate
 			{
-				RichTextBox text = (RichTextBox)Find(form, "richTextBox1");
+				RichTextBox text = (RichTextBox)EffectProducerTests.Find(form, "richTextBox1");
 				text.SelectionStart = text.Text.Length;
-				((Button)Find(form, "set_ultraButton")).PerformClick();
+				((Button)EffectProducerTests.Find(form, "set_ultraButton")).PerformClick();
 				text.AppendText("\nShow");
-				Find(form, "fontSize_ultraTextEditor").Text = "30";
-				Find(form, "delaySeconds_ultraTextEditor").Text = "2";
-				Find(form, "durationSeconds_ultraTextEditor").Text = "5";
-				((TrackBar)Find(form, "opacityFactor_trackBar")).Value = 20;
-				((ComboBox)Find(form, "textPosition_comboBox")).SelectedIndex = (int)TextPosition.Bottom;
-				((ComboBox)Find(form, "visualizationType_comboBox")).SelectedIndex = (int)TextVisualizationType.ShowAtIntervals;
-				((Button)Find(form, "apply_ultraButton")).PerformClick();
+				EffectProducerTests.Find(form, "fontSize_ultraTextEditor").Text = "30";
+				EffectProducerTests.Find(form, "delaySeconds_ultraTextEditor").Text = "2";
+				EffectProducerTests.Find(form, "durationSeconds_ultraTextEditor").Text = "5";
+				((TrackBar)EffectProducerTests.Find(form, "opacityFactor_trackBar")).Value = 20;
+				((ComboBox)EffectProducerTests.Find(form, "textPosition_comboBox")).SelectedIndex = (int)TextPosition.Bottom;
+				((ComboBox)EffectProducerTests.Find(form, "visualizationType_comboBox")).SelectedIndex = (int)TextVisualizationType.ShowAtIntervals;
+				((Button)EffectProducerTests.Find(form, "apply_ultraButton")).PerformClick();
 			};
 			Assert.Equal(DialogResult.OK, form.ShowDialog());
 			TextSetting t = form.textSetting;
@@ -58,9 +53,9 @@ namespace Producer.Tests
 			form.descriptionTextSetting = Text("Description");
 			form.Shown += delegate
 			{
-				Assert.Equal("Title", Find(form, "showTitle_richTextBox").Text);
-				Find(form, "showTitle_richTextBox").Text = "Summer\nNight";
-				((Button)Find(form, "close_ultraButton")).PerformClick();
+				Assert.Equal("Title", EffectProducerTests.Find(form, "showTitle_richTextBox").Text);
+				EffectProducerTests.Find(form, "showTitle_richTextBox").Text = "Summer\nNight";
+				((Button)EffectProducerTests.Find(form, "close_ultraButton")).PerformClick();
 			};
 			Assert.Equal(DialogResult.OK, form.ShowDialog());
 			Assert.Equal(new object[] {"Summer", "Night"}, form.showTitleTextSetting.lines.ToArray());
@@ -97,7 +92,7 @@ namespace Producer.Tests
 			form.Shown += delegate
 			{
 				form.preferenceName_ultraTextEditor.Text = "Night show";
-				((Button)Find(form, "create_ultraButton")).PerformClick();
+				((Button)EffectProducerTests.Find(form, "create_ultraButton")).PerformClick();
 			};
 			Assert.Equal(DialogResult.OK, form.ShowDialog());
 			Assert.Equal("Night show", form.preferenceName_ultraTextEditor.Text);

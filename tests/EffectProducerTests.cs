@@ -10,7 +10,7 @@ namespace Producer.Tests
 {
 	public class EffectProducerTests
 	{
-		static Control Find(Form form, string name)
+		internal static Control Find(Form form, string name)
 		{
 			return form.Controls.Find(name, true)[0];
 		}

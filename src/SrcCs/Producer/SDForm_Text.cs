@@ -40,7 +40,7 @@ namespace Producer
 			Bitmap bitmap = textSetting.DrawToBitmap();
 			int column = (int)textSetting.textPosition % 3;
 			int row = (int)textSetting.textPosition / 3;
-			e.Graphics.Clear(Color.Black);
+			e.Graphics.FillRectangle(Brushes.Black, ClientRectangle);
 			e.Graphics.DrawImage(bitmap, column*(ClientSize.Width - bitmap.Width)/2, row*(ClientSize.Height - bitmap.Height)/2, bitmap.Width, bitmap.Height);
 		}
 
