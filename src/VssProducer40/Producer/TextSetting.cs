@@ -116,7 +116,7 @@ namespace Producer
 			System.Drawing.Graphics _graph = System.Drawing.Graphics.FromImage(_bitmap as Image);
 			System.Drawing.Font _font = new System.Drawing.Font("Arial Unicode ML",(float)fontSize,System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel);
 			int _alpha = opacity*255/31;
-			int _color = color;
+			SolidBrush _brush = new SolidBrush(Color.FromArgb(_alpha, Color.FromArgb(color)));
 			for(int i=0;i<lines.Count;++i)
 			{
 				string _currentString = (lines[i] as string);
@@ -131,17 +131,17 @@ namespace Producer
 							break;
 						int _code;
 						if(Int32.TryParse(_currentString.Substring(j+1, _end-j-1), System.Globalization.NumberStyles.HexNumber, null, out _code))
-							_color = _code;
+							_brush.Color = Color.FromArgb(_alpha, Color.FromArgb(_code));
 						j = _end;
 						continue;
 					}
 					if(_currentChar.StartsWith("]"))
 						continue;
-					SolidBrush _brush = new SolidBrush(Color.FromArgb(_alpha, (_color>>16)&0xff, (_color>>8)&0xff, _color&0xff));
 					_graph.DrawString(_currentChar, _font, _brush, _x, _font.Height*i);
 					_x = (int)(_graph.MeasureString(_currentChar, _font).Width + _x);
 				}
 			}
+			_brush.Dispose();
 			_graph.Dispose();
 			return _bitmap;
 		}
