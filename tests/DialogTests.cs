@@ -44,6 +44,23 @@ namespace Producer.Tests
 		}
 
 		[Fact]
+		public void TextSettingApplyKeepsTheValuesOfFieldsThatHoldNoNumber()
+		{
+			TextSettingForm form = new TextSettingForm();
+			form.textSetting = Text("Night");
+			form.textSetting.delaySeconds = 3;
+			form.Shown += delegate
+			{
+				EffectProducerTests.Find(form, "fontSize_ultraTextEditor").Text = "";
+				EffectProducerTests.Find(form, "delaySeconds_ultraTextEditor").Text = "abc";
+				EffectProducerTests.Find(form, "durationSeconds_ultraTextEditor").Text = "4";
+				((Button)EffectProducerTests.Find(form, "apply_ultraButton")).PerformClick();
+			};
+			Assert.Equal(DialogResult.OK, form.ShowDialog());
+			Assert.Equal(new[] {8, 3, 4}, new[] {form.textSetting.fontSize, form.textSetting.delaySeconds, form.textSetting.durationSeconds});
+		}
+
+		[Fact]
 		public void IntroApplyCopiesTheEditedLinesBack()
 		{
 			IntroSettingsForm form = new IntroSettingsForm();

@@ -60,6 +60,16 @@ namespace Producer.Tests
 		}
 
 		[Fact]
+		public void FadeOutGoesFromTheSetOpacityToNothing()
+		{
+			TextSetting textSetting = Text("Title", TextVisualizationType.ShowAtIntervals);
+			textSetting.opacity = 15;
+			int[] alphas = AlphaAt(textSetting, 4100, 4900);
+			Assert.InRange(alphas[0], 100, 15 * 255 / 31);
+			Assert.InRange(alphas[1], 0, 20);
+		}
+
+		[Fact]
 		public unsafe void BitmapSwitchesColourAtCodesAndTakesOpacity()
 		{
 			TextSetting textSetting = Text("II[00FF00]II", TextVisualizationType.AlwaysVisible);

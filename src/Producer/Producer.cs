@@ -1030,6 +1030,7 @@ namespace Producer
 				{
 					workingThread.Abort();
 					workingThread.Join();
+					workingThread = null;
 					progress_ultraLabel.Text = messages.getMessage("TextProdReady");
 					progress_ultraProgressBar.Value = 0;
 					this.Refresh();

@@ -42,6 +42,7 @@ namespace Producer
 			int row = (int)textSetting.textPosition / 3;
 			e.Graphics.FillRectangle(Brushes.Black, ClientRectangle);
 			e.Graphics.DrawImage(bitmap, column*(ClientSize.Width - bitmap.Width)/2, row*(ClientSize.Height - bitmap.Height)/2, bitmap.Width, bitmap.Height);
+			bitmap.Dispose();
 		}
 
 		private void preview_userControl_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
@@ -86,12 +87,21 @@ namespace Producer
 		private void UpdateTextProperties() 
 		{
 			textSetting.CopyLines(richTextBox1.Lines);
-			textSetting.fontSize = Convert.ToInt32(fontSize_ultraTextEditor.Text);
-			textSetting.delaySeconds = Convert.ToInt32(delaySeconds_ultraTextEditor.Text);
-			textSetting.durationSeconds = Convert.ToInt32(durationSeconds_ultraTextEditor.Text);
+			textSetting.fontSize = ReadNumber(fontSize_ultraTextEditor.Text, 1, textSetting.fontSize);
+			textSetting.delaySeconds = ReadNumber(delaySeconds_ultraTextEditor.Text, 0, textSetting.delaySeconds);
+			textSetting.durationSeconds = ReadNumber(durationSeconds_ultraTextEditor.Text, 0, textSetting.durationSeconds);
 			textSetting.opacity = opacityFactor_trackBar.Value;
 			textSetting.textPosition = (TextPosition)textPosition_comboBox.SelectedIndex;
 			textSetting.visualizationType = (TextVisualizationType)visualizationType_comboBox.SelectedIndex;
+		}
+
+		/// <summary>
+		/// Reads a whole number of a field, keeping the old value when the text is none or below the minimum
+		/// </summary>
+		private static int ReadNumber(string text, int minimum, int oldValue)
+		{
+			int number;
+			return Int32.TryParse(text, out number) && number >= minimum ? number : oldValue;
 		}
 
 		/// <summary>
@@ -417,9 +427,11 @@ namespace Producer
 			visualizationType_comboBox.Items.Add(messages.getMessage("TextProdIntroSettings_VisualizationType_ShowAtIntervals")); 
 
 			Color c;
-			c = Color.FromArgb(textSetting.color|int.MaxValue);
+			c = Color.FromArgb(textSetting.color|unchecked((int)0xff000000));
 
-			color_pictureBox.CreateGraphics().Clear(c);
+			Graphics g = color_pictureBox.CreateGraphics();
+			g.Clear(c);
+			g.Dispose();
 			
 			textSetting.CopyToRichTextBox(richTextBox1);
 			fontSize_ultraTextEditor.Text = Convert.ToString(textSetting.fontSize);
@@ -445,6 +457,7 @@ namespace Producer
 				textSetting.color = c.ToArgb()&0xffffff;
 				color_pictureBox.Refresh();
 			}
+			colordlg.Dispose();
 		}
 
 		private void apply_ultraButton_Click(object sender, System.EventArgs e)
@@ -455,11 +468,13 @@ namespace Producer
 		private void color_pictureBox_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
 		{
 			Graphics g;
-			g = color_pictureBox.CreateGraphics();
+			g = e.Graphics;
 			int c;
 			c = textSetting.color;
 			Color color = Color.FromArgb((c>>16)&0xff,(c>>8)&0xff,(c>>0)&0xff);
-			g.FillRectangle(new SolidBrush(color),0,0,color_pictureBox.Width,color_pictureBox.Height);
+			SolidBrush brush = new SolidBrush(color);
+			g.FillRectangle(brush,0,0,color_pictureBox.Width,color_pictureBox.Height);
+			brush.Dispose();
 
 		}
 
@@ -512,6 +527,7 @@ namespace Producer
 			preview_f.textSetting = new TextSetting(textSetting);
 			
 			preview_f.ShowDialog();
+			preview_f.Dispose();
 		}
 	}
 }

@@ -52,8 +52,14 @@ namespace Producer
 				{
 						StreamReader sr;
 						sr = new StreamReader(filename);
-						LoadFromStream(sr);
-						sr.Close();
+						try
+						{
+								LoadFromStream(sr);
+						}
+						finally
+						{
+								sr.Close();
+						}
 				}
 				
 				public void SaveToFile(string filename, ProjectType type)

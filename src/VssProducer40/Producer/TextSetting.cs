@@ -101,6 +101,9 @@ namespace Producer
 			
 			*width = _resWidth;
 			*height = _font.Height*_cnt+fontSize/2;
+			_font.Dispose();
+			_graph.Dispose();
+			_bitmap.Dispose();
 		}
 
 		/// <summary>
@@ -141,6 +144,7 @@ namespace Producer
 					_x = (int)(_graph.MeasureString(_currentChar, _font).Width + _x);
 				}
 			}
+			_font.Dispose();
 			_brush.Dispose();
 			_graph.Dispose();
 			return _bitmap;

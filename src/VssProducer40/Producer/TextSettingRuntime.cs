@@ -68,7 +68,7 @@ namespace Producer
 
 						if(txt.opacity > 31)
 							txt.opacity = 31;
-						txt.opacity = 31 - txt.opacity;
+						txt.opacity = _oldOpacity - txt.opacity;
 					
 						_bitmap = txt.DrawToBitmap();
 						txt.opacity = _oldOpacity;                    
