@@ -117,12 +117,10 @@ namespace Producer
 		private void ChangeButtonColor(Infragistics.Win.Misc.UltraButton button)
 		{
 			ColorDialog colorDialog = new ColorDialog();
-			Color origColor = button.BackColor;
-			colorDialog.Color = origColor;
+			colorDialog.Color = button.BackColor;
 			if(colorDialog.ShowDialog() == DialogResult.OK)
 			{
-				Color color = colorDialog.Color;
-				button.BackColor = color;
+				button.BackColor = colorDialog.Color;
 			}
 		}
 
@@ -965,8 +963,7 @@ namespace Producer
 
 				// start worker thread to generate file
 				ThreadStart threadStart = new ThreadStart(CreateMovie);
-				Thread thread = new Thread(threadStart);
-				workingThread = thread;
+				workingThread = new Thread(threadStart);
 				workingThread.Start();
 			}
 		}
