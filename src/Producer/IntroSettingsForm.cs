@@ -213,7 +213,7 @@ namespace Producer
 			this.Controls.Add(this.showTitle_richTextBox);
 			this.Controls.Add(this.author_ultraLabel);
 			this.Controls.Add(this.author_richTextBox);
-			this.Font = new System.Drawing.Font("Arial Unicode ML", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
+			this.Font = new System.Drawing.Font("Arial Unicode MS", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
 			this.Name = "IntroSettingsForm";
 			this.Text = "Intro Settings...";

@@ -69,7 +69,7 @@ namespace Producer
 			Bitmap _bitmap = new Bitmap(8, 8, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
 			System.Drawing.Graphics _graph = System.Drawing.Graphics.FromImage(_bitmap);
 			
-			System.Drawing.Font _font = new System.Drawing.Font("Arial Unicode ML",fontSize,System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel);
+			System.Drawing.Font _font = new System.Drawing.Font("Arial Unicode MS",fontSize,System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel);
 			int _resWidth = 0;
 			int _cnt = lines.Count;
 			for(int i=0;i<_cnt;++i)
@@ -117,7 +117,7 @@ namespace Producer
 			GetTextSize(&_width, &_height);
 			Bitmap _bitmap = new Bitmap(Math.Max(_width, 1), Math.Max(_height, 1), System.Drawing.Imaging.PixelFormat.Format32bppArgb);
 			System.Drawing.Graphics _graph = System.Drawing.Graphics.FromImage(_bitmap);
-			System.Drawing.Font _font = new System.Drawing.Font("Arial Unicode ML",fontSize,System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel);
+			System.Drawing.Font _font = new System.Drawing.Font("Arial Unicode MS",fontSize,System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel);
 			int _alpha = opacity*255/31;
 			SolidBrush _brush = new SolidBrush(Color.FromArgb(_alpha, Color.FromArgb(color)));
 			for(int i=0;i<lines.Count;++i)
